@@ -1,0 +1,12 @@
+namespace OAuthHelper
+{
+    /// <summary>
+    /// The service environments that OAuthSettings.SetEnvironment selects.
+    /// </summary>
+    public enum OAuthEnvironment
+    {
+        Production,
+        RTB,
+        QA
+    }
+}
