@@ -51,20 +51,20 @@ namespace OAuthServer
         {
             while (m_listener.IsListening)
             {
-                HttpListenerContext context;
                 try
                 {
-                    context = m_listener.GetContext();
+                    HttpListenerContext context = m_listener.GetContext();
+                    lock (m_consumers)
+                    {
+                        Answer(context.Request, context.Response);
+                    }
+                    context.Response.Close();
                 }
                 catch (Exception)
                 {
-                    return;
+                    // Stop closed the listener, or Mono answered the request itself (such as 411) and
+                    // disposed the response.
                 }
-                lock (m_consumers)
-                {
-                    Answer(context.Request, context.Response);
-                }
-                context.Response.Close();
             }
         }
 
