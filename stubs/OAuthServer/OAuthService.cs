@@ -121,9 +121,10 @@ namespace OAuthServer
                     break;
                 case "/oauth/v1/get_access_token":
                     IssuedToken granted;
+                    string verifier;
                     if (signedToken != null && m_requestTokens.TryGetValue(signedToken, out granted)
-                        && granted.Verifier != null && parameters.ContainsKey("oauth_verifier")
-                        && parameters["oauth_verifier"] == granted.Verifier && IsSigned(signed, parameters, granted))
+                        && parameters.TryGetValue("oauth_verifier", out verifier) && verifier == granted.Verifier
+                        && IsSigned(signed, parameters, granted))
                     {
                         m_requestTokens.Remove(signedToken);
                         ReplyToken(response, m_accessTokens, granted.ConsumerKey);
