@@ -72,11 +72,12 @@ namespace OAuthHelper
             IToken RequestToken = null;
             IOAuthSession session = OAuthUtils.GetRequestToken(out RequestToken);
 
+            // A verifier from an earlier call must not count for this grant.
+            OAuthSettings.Settings.VERIFIER_CODE = string.Empty;
             // ShowDialog inside this call blocks until the grant window closes.
             OpenGrantPageWithWPFBrowser(session, RequestToken);
 
-            // A cancelled window leaves VERIFIER_CODE unchanged, so a verifier saved by an earlier
-            // run also returns true.
+            // A cancelled window leaves VERIFIER_CODE empty, so it returns false.
             return !String.IsNullOrEmpty(OAuthSettings.Settings.VERIFIER_CODE) ? true : false;
         }
 
@@ -90,6 +91,7 @@ namespace OAuthHelper
             IToken RequestToken = null;
             IOAuthSession session = OAuthUtils.GetRequestToken(out RequestToken);
 
+            OAuthSettings.Settings.VERIFIER_CODE = string.Empty;
             OpenGrantPageWithWPFBrowser(session, RequestToken);          
 
             oauthVerifier = OAuthSettings.Settings.VERIFIER_CODE;

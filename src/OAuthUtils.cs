@@ -96,8 +96,7 @@ namespace OAuthHelper
 
         /// <summary>
         /// The signature covers POST and this exact url, so the header is valid only for a POST to
-        /// that url. The token's consumer key comes from Properties.Settings.Default, while the
-        /// session uses OAuthSettings.Settings.
+        /// that url.
         /// </summary>
         public static string GenerateOAuthAuthorizationHeader(IToken accessToken, string url)
         {
@@ -105,7 +104,7 @@ namespace OAuthHelper
             session.AccessToken = new TokenBase()
             {
                 Token = accessToken.Token, 
-                ConsumerKey = Properties.Settings.Default.CONSUMER_KEY,
+                ConsumerKey = accessToken.ConsumerKey,
                 TokenSecret = accessToken.TokenSecret
             };
             // This makes the OAuth parameters formatted for an Authorization header rather than
@@ -121,7 +120,7 @@ namespace OAuthHelper
             session.AccessToken = new TokenBase()
             {
                 Token = accessToken.Token, 
-                ConsumerKey = Properties.Settings.Default.CONSUMER_KEY,
+                ConsumerKey = accessToken.ConsumerKey,
                 TokenSecret = accessToken.TokenSecret
             };           
             // This is signed as a GET, so the returned URI holds the OAuth parameters and matches
