@@ -72,8 +72,6 @@ namespace OAuthHelper
             IToken RequestToken = null;
             IOAuthSession session = OAuthUtils.GetRequestToken(out RequestToken);
 
-            // A verifier from an earlier call must not count for this grant.
-            OAuthSettings.Settings.VERIFIER_CODE = string.Empty;
             // ShowDialog inside this call blocks until the grant window closes.
             OpenGrantPageWithWPFBrowser(session, RequestToken);
 
@@ -91,7 +89,6 @@ namespace OAuthHelper
             IToken RequestToken = null;
             IOAuthSession session = OAuthUtils.GetRequestToken(out RequestToken);
 
-            OAuthSettings.Settings.VERIFIER_CODE = string.Empty;
             OpenGrantPageWithWPFBrowser(session, RequestToken);          
 
             oauthVerifier = OAuthSettings.Settings.VERIFIER_CODE;
@@ -151,6 +148,8 @@ namespace OAuthHelper
         /// <param name="requestToken"></param>
         private void OpenGrantPageWithWPFBrowser(IOAuthSession session, IToken requestToken)
         {
+            // A verifier from an earlier call must not count for this grant.
+            OAuthSettings.Settings.VERIFIER_CODE = string.Empty;
             AuthData.Url = session.GetUserAuthorizationUrlForToken(requestToken, UriUtility.UrlEncode("callback_oauth_verifier"));
             WebBrowserWindow oauthRequestTokenWindow = new WebBrowserWindow();
             oauthRequestTokenWindow.Navigate(AuthData.Url);
