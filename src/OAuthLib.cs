@@ -76,7 +76,7 @@ namespace OAuthHelper
             OpenGrantPageWithWPFBrowser(session, RequestToken);
 
             // A cancelled window leaves VERIFIER_CODE empty, so it returns false.
-            return !String.IsNullOrEmpty(OAuthSettings.Settings.VERIFIER_CODE) ? true : false;
+            return !String.IsNullOrEmpty(OAuthSettings.Settings.VERIFIER_CODE);
         }
 
         public bool GetOAuthVerifier(string oauthToken, string oauthSecret, out string oauthVerifier)
@@ -93,7 +93,7 @@ namespace OAuthHelper
 
             oauthVerifier = OAuthSettings.Settings.VERIFIER_CODE;
 
-            return !String.IsNullOrEmpty(OAuthSettings.Settings.VERIFIER_CODE) ? true : false;
+            return !String.IsNullOrEmpty(OAuthSettings.Settings.VERIFIER_CODE);
 
         }
         /// <summary>
