@@ -159,10 +159,9 @@ namespace OAuthHelper
             //When the verifier code is provided
             if (!String.IsNullOrEmpty(oauthRequestTokenWindow.Verifier))
             {
-                IToken accessToken;
                 // If the exchange throws, nothing is stored and the exception leaves
                 // GetAccessToken or GetOAuthVerifier.
-                accessToken = OAuthUtils.GetAccessToken(session, requestToken, oauthRequestTokenWindow.Verifier);
+                IToken accessToken = OAuthUtils.GetAccessToken(session, requestToken, oauthRequestTokenWindow.Verifier);
 
 
                 // The token, secret and verifier are written together and saved. A stored

@@ -78,10 +78,7 @@ namespace OAuthHelper
             // A null or empty verifier throws before any call to the service.
             if (!String.IsNullOrEmpty(verifierCode))
             {
-                IToken accessToken;
-                accessToken = session.ExchangeRequestTokenForAccessToken(requestToken, verifierCode);
-
-                return accessToken;
+                return session.ExchangeRequestTokenForAccessToken(requestToken, verifierCode);
             }
             else
             {
@@ -110,8 +107,7 @@ namespace OAuthHelper
             // This makes the OAuth parameters formatted for an Authorization header rather than
             // the query string.
             session.ConsumerContext.UseHeaderForOAuthParameters = true;
-            var re = session.Request().Post().ForUrl(url).SignWithToken();
-            return re.Context.GenerateOAuthParametersForHeader();
+            return session.Request().Post().ForUrl(url).SignWithToken().Context.GenerateOAuthParametersForHeader();
         }
 
         public static string GenerateOAuthUriWithQueryParams(IToken accessToken, string url)
