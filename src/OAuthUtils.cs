@@ -167,7 +167,7 @@ namespace OAuthHelper
                                     );
         }
 
-        // parseMe expects the string in the format: oauth_token_secret=<htey_secret>&oauth_token=<htey_token>
+        // parseMe expects the string in the format: oauth_token_secret=<consumer_secret>&oauth_token=<consumer_key>
         internal static void GetConsumerKeyAndSecret(string parseMe, out string consumerSecret, out string consumerKey)
         {
             // split the string at the token boundaries 
